@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class riverGenerator : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+}
