@@ -16,7 +16,7 @@ public class treeSwish : MonoBehaviour
         angleY = Random.Range(-40f, 40f);
         angleZ = Random.Range(-40f, 40f);
         startPos = transform.rotation;
-        endPos = Quaternion.Euler(startPos.x + angleX, startPos.y + angleY, startPos.z + angleZ);
+        endPos = Quaternion.Euler(startPos.eulerAngles.x + angleX, startPos.eulerAngles.y + angleY, startPos.eulerAngles.z + angleZ);
     }
 
     // Update is called once per frame
@@ -40,7 +40,7 @@ public class treeSwish : MonoBehaviour
             angleX = -angleX;
             angleY = -angleY;
             angleZ = -angleZ;
-            endPos = Quaternion.Euler(startPos.x + angleX, startPos.y + angleY, startPos.z + angleZ);
+            endPos = Quaternion.Euler(startPos.eulerAngles.x + angleX, startPos.eulerAngles.y + angleY, startPos.eulerAngles.z + angleZ);
 
         }
 

@@ -138,6 +138,7 @@ public class JobTests
 
     [Theory]
     [InlineData(0f)]
+    [InlineData(90f)]
     public void TreeSwishSwaysThereAndBackAboutItsHeading(float heading)
     {
         Load("meadow", () =>
