@@ -24,7 +24,7 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        const float radians = MathF.PI / 180f;
+        internal const float radians = MathF.PI / 180f;
         internal Quaternion(N.Quaternion q) => (x, y, z, w) = (q.X, q.Y, q.Z, q.W);
         internal N.Quaternion n => new(x, y, z, w);
         internal Vector3 Turn(N.Vector3 v) => new(N.Vector3.Transform(v, n));
@@ -160,7 +160,7 @@ namespace UnityEngine
 
         public void RotateAround(Vector3 point, Vector3 axis, float angle)
         {
-            Quaternion turn = new(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.n), angle * MathF.PI / 180f));
+            Quaternion turn = new(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.n), angle * Quaternion.radians));
             position = point + turn.Turn((position - point).n);
             rotation = new(turn.n * rotation.n);
         }
