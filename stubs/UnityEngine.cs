@@ -110,12 +110,7 @@ namespace UnityEngine
 
         internal bool activeInHierarchy => activeSelf && transform.parent?.gameObject.activeInHierarchy != false;
 
-        public void SetActive(bool value)
-        {
-            bool enabling = value && !activeSelf;
-            activeSelf = value;
-            foreach (Behaviour behaviour in components.OfType<Behaviour>().Where(b => enabling && b.enabled && Player.started.Contains(b))) Player.Call(behaviour, "OnEnable");
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public T AddComponent<T>() where T : Component, new()
         {

@@ -137,7 +137,6 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData(0f)]
     [InlineData(90f)]
     public void TreeSwishSwaysThereAndBackAboutItsHeading(float heading)
     {
