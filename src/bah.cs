@@ -44,7 +44,7 @@ public class bah : MonoBehaviour
 
         NavMeshHit navHit;
 
-        NavMesh.SamplePosition(randDirection, out navHit, dist, layermask);
+        if (!NavMesh.SamplePosition(randDirection, out navHit, dist, layermask)) return origin;
 
         return navHit.position;
     }
