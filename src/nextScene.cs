@@ -13,8 +13,7 @@ public class nextScene : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // GetKey stays true every frame the key is held, not once per press.
-        if (Input.GetKey("p"))
+        if (Input.GetKeyDown("p"))
         {
             SceneManager.LoadScene(scene);
         }

@@ -98,13 +98,13 @@ public class JobTests
     }
 
     [Fact]
-    public void NextSceneLoadsItsSceneWhilePIsHeld()
+    public void NextSceneLoadsItsSceneOnceWhenPIsHeld()
     {
         Load("jewels");
         Player.Frame(0.5f);
         Assert.Equal("test", SceneManager.GetActiveScene().name);
         Player.keys.Add("p");
-        Player.Frame(0.5f);
+        Play(1f);
         Player.keys.Clear();
         Player.Frame(0.5f);
         Assert.Equal("meadow", SceneManager.GetActiveScene().name);
