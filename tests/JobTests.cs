@@ -83,6 +83,9 @@ public class JobTests
         GameObject drop = Find("drop");
         Assert.InRange(PlayUntil(() => Find("drop") != drop), 9.5f, 50f);
         AssertScatter();
+        int copies = 0;
+        for (int load = 0; load < 400; load++, Load("meadow")) copies += Player.objects.Count(o => o.name == "3(Clone)");
+        Assert.InRange(copies / 400f, 4.8f, 6.2f);
     }
 
     [Fact]
