@@ -73,7 +73,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static bool GetKeyDown(string name) => Player.keys.Contains(name) && !Player.held.Contains(name);
+        public static bool GetKeyDown(string name) => Player.keys.Contains(name) && !Player.lastFrameKeys.Contains(name);
     }
 
     public class Object
@@ -184,7 +184,7 @@ namespace UnityEngine
     {
         public static Dictionary<string, Action> scenes = new();
         public static HashSet<string> keys = new();
-        internal static string[] held = { };
+        internal static string[] lastFrameKeys = { };
         public static List<GameObject> objects = new();
         internal static HashSet<Behaviour> started = new();
         internal static string activeScene, sceneToLoad;
@@ -214,7 +214,7 @@ namespace UnityEngine
                 Call(behaviour, "Update");
             }
             objects.RemoveAll(o => o.destroyTime <= Time.time);
-            held = keys.ToArray();
+            lastFrameKeys = keys.ToArray();
         }
     }
 }
