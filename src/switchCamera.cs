@@ -16,9 +16,9 @@ public class switchCamera : MonoBehaviour
         if (cutTimer >= cutTime)
         {
             // A cut may pick the current camera, so nothing visibly changes.
-            int temp = Random.Range(0, cameras.Length);
-            Debug.Log("CUT to camera " + temp);
-            for (int j = 0; j < cameras.Length; j++) cameras[j].enabled = ((temp == j) ? true : false);
+            int chosen = Random.Range(0, cameras.Length);
+            Debug.Log("CUT to camera " + chosen);
+            for (int j = 0; j < cameras.Length; j++) cameras[j].enabled = chosen == j;
             cutTimer = 0;
             // A zero draw makes the next cut happen on the following frame.
             cutTime = Random.Range(0f, 100f);
