@@ -23,7 +23,7 @@ public class makeZoom : MonoBehaviour
 	{
 		// The int overload of Random.Range excludes 48, so jewels/0 to jewels/47 load.
 		GameObject newjewel = Instantiate (Resources.Load<GameObject> ("jewels/" + Random.Range (0, 48)));
-		newjewel.transform.localScale = new Vector3 (0f, 0f, 0f);
+		newjewel.transform.localScale = Vector3.zero;
 		newjewel.AddComponent<scalePer> ();
 		Destroy (newjewel, 30f);
 		timer = 0;
