@@ -36,7 +36,7 @@ public class bah : MonoBehaviour
 
     }
 
-    public static Vector3 RandomNavSphere(Vector3 origin, float dist, int layermask)
+    public static Vector3 RandomNavSphere(Vector3 origin, float dist, int areaMask)
     {
         Vector3 randDirection = Random.insideUnitSphere * dist;
 
@@ -44,7 +44,7 @@ public class bah : MonoBehaviour
 
         NavMeshHit navHit;
 
-        if (!NavMesh.SamplePosition(randDirection, out navHit, dist, layermask)) return origin;
+        if (!NavMesh.SamplePosition(randDirection, out navHit, dist, areaMask)) return origin;
 
         return navHit.position;
     }
