@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class scalePer : MonoBehaviour
 {
-	private float updatecount = 0.01f;
+	private float growth = 0.01f;
 	// Use this for initialization
 	void Start ()
 	{
@@ -13,10 +13,10 @@ public class scalePer : MonoBehaviour
 	void Update ()
 	{
 		transform.Rotate (Vector3.up * Time.deltaTime * -8f);
-		transform.localScale += new Vector3 (updatecount, updatecount, updatecount);
-		transform.position += new Vector3 (0f, -updatecount / 2f, 0f);
+		transform.localScale += new Vector3 (growth, growth, growth);
+		transform.position += new Vector3 (0f, -growth / 2f, 0f);
 		// Growth compounds 1% per frame, not per second: after 100 frames the step is about 0.027.
-		updatecount = updatecount * 1.01f;
+		growth = growth * 1.01f;
 
 	}
 }
