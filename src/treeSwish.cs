@@ -6,7 +6,7 @@ public class treeSwish : MonoBehaviour
     public float speed;
     public float angleX, angleY, angleZ;
     private float angleCounter;
-    private Quaternion startPos, endPos;
+    private Quaternion startRotation, endRotation;
 
     // Start is called before the first frame update
     void Start()
@@ -15,8 +15,8 @@ public class treeSwish : MonoBehaviour
         angleX = Random.Range(-40f, 40f);
         angleY = Random.Range(-40f, 40f);
         angleZ = Random.Range(-40f, 40f);
-        startPos = transform.rotation;
-        endPos = Quaternion.Euler(startPos.eulerAngles.x + angleX, startPos.eulerAngles.y + angleY, startPos.eulerAngles.z + angleZ);
+        startRotation = transform.rotation;
+        endRotation = Quaternion.Euler(startRotation.eulerAngles.x + angleX, startRotation.eulerAngles.y + angleY, startRotation.eulerAngles.z + angleZ);
     }
 
     // Update is called once per frame
@@ -25,10 +25,10 @@ public class treeSwish : MonoBehaviour
         angleCounter += Time.deltaTime * speed;
         // Lerping from the current rotation eases in: each frame closes a deltaTime*speed share of
         // the remaining gap, slowing near the target.
-        transform.rotation = Quaternion.Lerp(transform.rotation, endPos, Time.deltaTime * speed);
+        transform.rotation = Quaternion.Lerp(transform.rotation, endRotation, Time.deltaTime * speed);
 
-        float subX = transform.rotation.eulerAngles.x - endPos.eulerAngles.x;
-        float subZ = transform.rotation.eulerAngles.z - endPos.eulerAngles.z;
+        float subX = transform.rotation.eulerAngles.x - endRotation.eulerAngles.x;
+        float subZ = transform.rotation.eulerAngles.z - endRotation.eulerAngles.z;
 
         float small = 0.5f;
 
@@ -40,7 +40,7 @@ public class treeSwish : MonoBehaviour
             angleX = -angleX;
             angleY = -angleY;
             angleZ = -angleZ;
-            endPos = Quaternion.Euler(startPos.eulerAngles.x + angleX, startPos.eulerAngles.y + angleY, startPos.eulerAngles.z + angleZ);
+            endRotation = Quaternion.Euler(startRotation.eulerAngles.x + angleX, startRotation.eulerAngles.y + angleY, startRotation.eulerAngles.z + angleZ);
 
         }
 
